@@ -1,0 +1,52 @@
+namespace LEDWiz_Control
+{
+    using System;
+    using System.Collections;
+    using System.Runtime.InteropServices;
+
+    [TypeLibType(TypeLibTypeFlags.FHidden), ClassInterface(ClassInterfaceType.None)]
+    public sealed class __LED_Wiz_SinkHelper : __LED_Wiz
+    {
+        public int m_dwCookie;
+
+        internal __LED_Wiz_SinkHelper()
+        {
+            this.m_dwCookie = 0;
+        }
+    }
+
+    internal sealed partial class __LED_Wiz_EventProvider : __LED_Wiz_Event, IDisposable
+    {
+        private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
+        private ArrayList m_aEventSinkHelpers;
+        private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
+
+        private void Init()
+        {
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
+            Guid gSinkIID = new Guid(new byte[] { 
+                0x44, 150, 0xff, 60, 0xb7, 8, 0x8d, 0x4a, 0x92, 0x35, 6, 0xb0, 0xa8, 0xa0, 0xc3, 190
+             });
+            // The lookup fails with a COMException when the control has no connection point for
+            // this sink interface.
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref gSinkIID, out pCP);
+            this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pCP;
+            // The sink list exists only after Init has run.
+            this.m_aEventSinkHelpers = new ArrayList();
+        }
+
+        public __LED_Wiz_EventProvider(object RCW)
+        {
+            // The constructor only casts, and throws if the object is not a connection point
+            // container; the lookup waits for Init.
+            this.m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)RCW;
+        }
+
+        public void Dispose()
+        {
+            this.Finalize();
+            // Stops the finalizer from running a second time after Dispose has already called it.
+            GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -34,9 +34,7 @@ namespace LEDWiz_Control
         private void Init()
         {
             System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
-            Guid gSinkIID = new Guid(new byte[] { 
-                0x44, 150, 0xff, 60, 0xb7, 8, 0x8d, 0x4a, 0x92, 0x35, 6, 0xb0, 0xa8, 0xa0, 0xc3, 190
-             });
+            Guid gSinkIID = typeof(__LED_Wiz).GUID;
             // The lookup fails with a COMException when the control has no connection point for
             // this sink interface.
             this.m_ConnectionPointContainer.FindConnectionPoint(ref gSinkIID, out pCP);

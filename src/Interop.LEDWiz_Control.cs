@@ -38,7 +38,7 @@ namespace LEDWiz_Control
             // The lookup fails with a COMException when the control has no connection point for
             // this sink interface.
             this.m_ConnectionPointContainer.FindConnectionPoint(ref gSinkIID, out pCP);
-            this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pCP;
+            this.m_ConnectionPoint = pCP;
             // The sink list exists only after Init has run.
             this.m_aEventSinkHelpers = new ArrayList();
         }
